@@ -2,10 +2,23 @@ namespace VALLALIA.View
 {
    using System;
    using System.Data;
+   using System.Globalization;
    using System.Windows.Forms;
+   using VALLALIA.Model;
 
    public partial class FormFunConfig : Form
    {
+      private FunConfigData bufData;
+      private string language = CultureInfo.CurrentUICulture.TwoLetterISOLanguageName == "zh" ? "中文" : "English";
+
+      public FormFunConfig(FunConfigData data)
+      {
+         InitializeComponent();
+         bufData = data;
+         tB_B_CurFreq.DataBindings.Add("Text", bufData, "TB_B_CurFreq", false, DataSourceUpdateMode.OnPropertyChanged);
+         cbB_B_Band.DataBindings.Add("SelectedIndex", bufData, "CbB_B_Band", false, DataSourceUpdateMode.OnPropertyChanged);
+      }
+
       //当频率度值改变时判断它的值是否超过范围
       private void tB_B_CurFreq_TextChanged(object sender, System.EventArgs e)
       {
