@@ -77,12 +77,14 @@ namespace VALLALIA.Tests
       {
          Assert.False(Stopped('7'));
          Assert.False(Stopped('.'));
+         Assert.False(Stopped('\b'));
          Assert.True(Stopped('x'));
       }
 
       [Theory]
       [InlineData("145.013", "145.01250")]
       [InlineData("145", "145.00000")]
+      [InlineData("136.0125", "136.01250")]
       public void EnterPadsAndSnapsToTheRaster(string typed, string shown)
       {
          Assert.Equal(shown, Enter(typed));

@@ -112,7 +112,7 @@ namespace VALLALIA.View
                      interppola = interppola + "0";
                   }
                }
-               double doubleValue = double.Parse(interppola)*100000;
+               double doubleValue = Math.Round(double.Parse(interppola)*100000);
                if( (doubleValue%625 !=0) && ( doubleValue%500 !=0))
                {
                   short d625 = (short)(doubleValue%625);
@@ -158,7 +158,7 @@ namespace VALLALIA.View
       private void FormFunConfig_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
       {
          if( ((e.KeyChar < 0x30 || e.KeyChar > 0x39) && (e.KeyChar != '.'&& e.KeyChar != 'D' && e.KeyChar !='I'))
-            &&  e.KeyChar != 'N')  //不能输入除数字和"."以上的字符,如英文输入
+            &&  e.KeyChar != 'N' && e.KeyChar != '\b')  //不能输入除数字和"."以上的字符,如英文输入
          {
             e.Handled = true;
          }
