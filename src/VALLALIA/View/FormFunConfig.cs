@@ -96,23 +96,23 @@ namespace VALLALIA.View
             if(doFun == true)
             {
                int count = tB_B_CurFreq.Text.Length;
-               string interppola = tB_B_CurFreq.Text;
+               string freqText = tB_B_CurFreq.Text;
                if(count<=9 && count >= 4)
                {
                   for(int i = 0 ; i < 9 -count; i++)
                   {
-                     interppola = interppola + "0";
+                     freqText = freqText + "0";
                   }
                }
                else
                {
-                  interppola = interppola + ".";
+                  freqText = freqText + ".";
                   for(int i=0; i<9-(count+1);i++)
                   {
-                     interppola = interppola + "0";
+                     freqText = freqText + "0";
                   }
                }
-               double doubleValue = Math.Round(double.Parse(interppola)*100000);
+               double doubleValue = Math.Round(double.Parse(freqText)*100000);
                if( (doubleValue%625 !=0) && ( doubleValue%500 !=0))
                {
                   short d625 = (short)(doubleValue%625);
@@ -125,23 +125,23 @@ namespace VALLALIA.View
                   int bufVal = (int)(doubleValue / wantVal);
                   doubleValue = bufVal * wantVal;
                   doubleValue = doubleValue / 100000;
-                  interppola = doubleValue.ToString();
-                  for(int i = interppola.Length;i<9;i++)
+                  freqText = doubleValue.ToString();
+                  for(int i = freqText.Length;i<9;i++)
                   {
                      if(i == 3)
                      {
-                        interppola = interppola.Insert(i,".");
+                        freqText = freqText.Insert(i,".");
                      }
                      else
                      {
-                        interppola = interppola.Insert(i,"0");
+                        freqText = freqText.Insert(i,"0");
                      }
                   }
-                  tB_B_CurFreq.Text = interppola;
+                  tB_B_CurFreq.Text = freqText;
                }
                else
                {
-                  tB_B_CurFreq.Text = interppola;
+                  tB_B_CurFreq.Text = freqText;
                }
             }
          }
