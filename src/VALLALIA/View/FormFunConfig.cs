@@ -154,11 +154,11 @@ namespace VALLALIA.View
          }
       }
 
-      //键盘输入的响应义数
+      //键盘输入的响应函数
       private void FormFunConfig_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
       {
          if( ((e.KeyChar < 0x30 || e.KeyChar > 0x39) && (e.KeyChar != '.'&& e.KeyChar != 'D' && e.KeyChar !='I'))
-            &&  e.KeyChar != 'N' && e.KeyChar != '\b')  //不能输入除数字和"."以上的字符,如英文输入
+            &&  e.KeyChar != 'N' && e.KeyChar != '\b')  //不能输入除数字和"."以外的字符,如英文输入
          {
             e.Handled = true;
          }
